@@ -1,0 +1,32 @@
+using System;
+using System.Reflection;
+using priberel;
+using Xunit;
+
+// Every test shares the one patched process and the current World.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace priberel.Tests
+{
+    /// <summary>
+    /// Starts the plug-in once per test process, as the loader and the engine do, since a second
+    /// Awake would apply every prefix twice.
+    /// </summary>
+    static class Game
+    {
+        static readonly Lazy<Plugin> plugin = new Lazy<Plugin>(() =>
+        {
+            Plugin started = new Plugin();
+            typeof(Plugin).GetMethod("Awake", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(started, null);
+            return started;
+        });
+
+        public static World NewWorld()
+        {
+            _ = plugin.Value;
+            return new World();
+        }
+
+        public static IBGCBLLKIHA Pixels(decimal x, decimal y) => IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(x), HHBCPNCDNDH.NKKIFJJEPOL(y)), World.FPIXEL_SIZE);
+    }
+}
