@@ -38,12 +38,10 @@ namespace priberel
             {
                 if (!(((AttackingData)((Ability)__instance).data).trackedHitEntityID[i] == World.NO_ENTITY_ID))
                 {
-                    // The entity is used before the null check below, so a missing entity fails on
-                    // ClampWithinStage.
                     HitableEntity hitableEntity = (HitableEntity)(object)World.instance.GetEntity(((AttackingData)((Ability)__instance).data).trackedHitEntityID[i]);
-                    ((CollidableEntity)hitableEntity).ClampWithinStage();
                     if (hitableEntity != null)
                     {
+                        ((CollidableEntity)hitableEntity).ClampWithinStage();
                         if (buntVisible)
                         {
                             ((Entity)hitableEntity).SetPosition(buntPos);

@@ -27,6 +27,8 @@ namespace priberel.Tests
             return new World();
         }
 
+        public static IBGCBLLKIHA PixelsPerFrame(int x, int y) => IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(x, y), World.FPIXEL60_SIZE);
+
         public static IBGCBLLKIHA Pixels(decimal x, decimal y) => IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(x), HHBCPNCDNDH.NKKIFJJEPOL(y)), World.FPIXEL_SIZE);
     }
 }
