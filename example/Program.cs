@@ -17,12 +17,13 @@ typeof(Plugin).GetMethod("Awake", BindingFlags.Instance | BindingFlags.NonPublic
 World world = new World();
 KidPlayer kid = world.AddEntity(new KidPlayer());
 Console.WriteLine($"Player values: jumpPower {PerFrame(kid.jumpPower)} pixels a frame, maxMove {PerFrame(kid.maxMove)}, extraJumpAmount {kid.extraJumpAmount}, canJumpCancelCharge {kid.canJumpCancelCharge}, minimumParryDuration {kid.minimumParryDuration}");
-foreach (Ability ability in kid.abilities.Concat(world.AddEntity(new CrocPlayer()).abilities.OfType<EatAbility>()))
+EatAbility eat = world.AddEntity(new CrocPlayer()).abilities.OfType<EatAbility>().Single();
+foreach (Ability ability in kid.abilities.Append(eat))
 {
     Console.WriteLine($"{ability.GetType().Name}: " + string.Join(", ", ability.states.Values.Select(state =>
         $"{state.name} {state.duration}s{(state.nextState == AbilityState.NO_ABILITYSTATE ? "" : " -> " + state.nextState)}{(state.hitboxes?.Count > 0 ? " [" + string.Join(" ", state.hitboxes) + "]" : "")}{(state.castShadowForBag ? "" : " no shadow")}")));
 }
-Console.WriteLine($"EatAbility ball spit offset {Pixels(((EatAbility)world.playerHandler.GetPlayerEntity(1).abilities[2]).ballSpitOffset)}");
+Console.WriteLine($"EatAbility ball spit offset {Pixels(eat.ballSpitOffset)}");
 
 // Every character's boxes
 foreach (Type type in new[] { typeof(BagPlayer), typeof(BoomPlayer), typeof(BossPlayer), typeof(CandyPlayer), typeof(CopPlayer), typeof(CrocPlayer),

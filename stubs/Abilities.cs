@@ -70,7 +70,6 @@ namespace Abilities
 
     public class Ability
     {
-        public string name;
         public AbilityEntity entity;
         public AbilityGroundType activateOnGroundType;
         public int directionalInput;
@@ -83,7 +82,6 @@ namespace Abilities
 
         public void Init(string name, AbilityEntity abilityEntity, int inputAction, AbilityGroundType groundType, int directionalInput, bool hold, PlayerState playerState)
         {
-            this.name = name;
             entity = abilityEntity;
             activateOnGroundType = groundType;
             this.directionalInput = directionalInput;
