@@ -213,13 +213,14 @@ namespace priberel.Tests
             Assert.Equal(Game.Pixels(500.5m, 100), ball.GetPosition());
 
             IVE start = Game.Pixels(100, 100);
+            IVE end = IVE.GAFCIOAEGKD(start, IVE.AJOCFFLIIIH(ball.entityData.velocity, World.FDELTA_TIME));
             ball.SetPosition(start);
             ball.SweepCollision();
-            Assert.Equal(IVE.GAFCIOAEGKD(start, IVE.AJOCFFLIIIH(ball.entityData.velocity, World.FDELTA_TIME)), ball.GetPosition());
+            Assert.Equal(end, ball.GetPosition());
 
             ball.entityData.velocity = IVE.GCPFGINDGEM();
             ball.SweepCollision();
-            Assert.Equal(IVE.GAFCIOAEGKD(start, IVE.AJOCFFLIIIH(Game.PixelsPerFrame(10, 0), World.FDELTA_TIME)), ball.GetPosition());
+            Assert.Equal(end, ball.GetPosition());
         }
 
         [Fact]
