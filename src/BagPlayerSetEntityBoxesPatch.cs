@@ -1,3 +1,4 @@
+using System;
 using GameplayEntities;
 using HarmonyLib;
 using UnityEngine;
@@ -47,9 +48,9 @@ namespace priberel
 			playerHitbox.bunts = true;
 			__instance.CreateHitbox("TAUNT_ACTION_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(55, 40), fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(60, -55), fpixel_size), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(new decimal(8, 0, 0, false, 2)), string.Empty).bunts = true;
 			__instance.CreateHurtbox("LIE_HURTBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(ibgcbllkiha.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(45)), fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.DABJBJIFJNL(), HHBCPNCDNDH.NKKIFJJEPOL(40)), fpixel_size));
-			// SetEntityBoxes is called on the instance after all boxes are added. The boxes above
-			// are in place before it runs.
-			__instance.SetEntityBoxes();
+			// The base SetEntityBoxes, not this patched override, is called after all boxes are
+			// added. The boxes above are in place before it runs.
+			AccessTools.MethodDelegate<Action>(AccessTools.Method(typeof(PlayerEntity), "SetEntityBoxes"), __instance, false, null)();
 
 			// Skipping the original prevents a second set of boxes from being built.
 			return false;

@@ -1,3 +1,4 @@
+using System;
 using Abilities;
 using GameplayEntities;
 using HarmonyLib;
@@ -13,35 +14,31 @@ namespace priberel
         [HarmonyPatch(typeof(GetUpGrabAbility))]
         [HarmonyPatch("SetAbilityState")]
         [HarmonyPrefix]
-        public static bool SetAbilityState_Prefix(GetUpGrabAbility __instance, ref bool __return, string state)
+        public static bool SetAbilityState_Prefix(GetUpGrabAbility __instance, string state)
         {
             if (state == "GET_UP_GRAB_PRE")
             {
                 // The ball cannot hit the player during get-up grab startup.
-                __return = ((HitableData)((Ability)__instance).data).canBeHitByBall = false;
+                ((HitableData)((Ability)__instance).data).canBeHitByBall = false;
             }
-
-            if (state == "GET_UP_GRAB_DURING")
+            else if (state == "GET_UP_GRAB_DURING")
             {
-                __return = ((AbilityData)((Ability)__instance).data).inGetUpBlaze = true;
+                ((AbilityData)((Ability)__instance).data).inGetUpBlaze = true;
 
-                __return = ((HitableData)((Ability)__instance).data).canBeHitByBall = false;
+                ((HitableData)((Ability)__instance).data).canBeHitByBall = false;
 
-                // The blaze effect and sound are each created twice in a row.
-                EffectHandler.instance.CreateGetUpBlazeEffect(((Entity)((Ability)__instance).entity).GetPosition(), ((HitableEntity)((Ability)__instance).entity).GetTeam());
-                ((MovableEntity)((Ability)__instance).entity).PlaySfx(Sfx.GET_UP_GRAB_BLAZE);
                 EffectHandler.instance.CreateGetUpBlazeEffect(((Entity)((Ability)__instance).entity).GetPosition(), ((HitableEntity)((Ability)__instance).entity).GetTeam());
                 ((MovableEntity)((Ability)__instance).entity).PlaySfx(Sfx.GET_UP_GRAB_BLAZE);
             }
             else
             {
                 // Every other state restores ball hits and ends the blaze.
-                __return = ((AbilityData)((Ability)__instance).data).inGetUpBlaze = false;
+                ((AbilityData)((Ability)__instance).data).inGetUpBlaze = false;
 
-                __return = ((HitableData)((Ability)__instance).data).canBeHitByBall = true;
+                ((HitableData)((Ability)__instance).data).canBeHitByBall = true;
             }
 
-            ((Ability)__instance).SetAbilityState(state);
+            AccessTools.MethodDelegate<Action<string>>(AccessTools.Method(typeof(Ability), "SetAbilityState"), __instance, false, null)(state);
             return false;
         }
     }

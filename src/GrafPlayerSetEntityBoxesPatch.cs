@@ -1,3 +1,4 @@
+using System;
 using GameplayEntities;
 using HarmonyLib;
 
@@ -27,7 +28,7 @@ namespace priberel
             // Front hitboxes here go through SetNormalHitboxes with four vectors, rather than
             // SetFrontHitboxesAndParryBoxes plus separate smash boxes.
             __instance.SetNormalHitboxes(new IBGCBLLKIHA(120, __instance.pxHeight), new IBGCBLLKIHA(55, 0), new IBGCBLLKIHA(110, 100), new IBGCBLLKIHA(0, 88));
-            __instance.SetEntityBoxes();
+            AccessTools.MethodDelegate<Action>(AccessTools.Method(typeof(PlayerEntity), "SetEntityBoxes"), __instance, false, null)();
             return false;
         }
     }

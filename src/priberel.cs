@@ -58,9 +58,9 @@ namespace priberel
         [HarmonyPrefix]
         public static bool CheckActivation_Prefix(PongAbility __instance, ref bool __result, bool newPress = true)
         {
-            // The hitstun comparison comes first, so the ability's own activation check only runs
+            // The hitstun comparison comes first, so the base ability's activation check only runs
             // once that comparison succeeds.
-            __result = FPS.HPLPMEAOJPM(__instance.entity.RemainingHitstunTime(), FPS.NKKIFJJEPOL(1.75m)) && ((Ability)__instance).CheckActivation(newPress);
+            __result = FPS.HPLPMEAOJPM(__instance.entity.RemainingHitstunTime(), FPS.NKKIFJJEPOL(1.75m)) && AccessTools.MethodDelegate<Func<bool, bool>>(AccessTools.Method(typeof(Ability), "CheckActivation"), __instance, false, null)(newPress);
             return false;
         }
     }
@@ -72,7 +72,7 @@ namespace priberel
         {
             // This uses the same 1.75 threshold as the pong patch, so the two abilities follow one
             // hitstun rule.
-            __result = FPS.HPLPMEAOJPM(__instance.entity.RemainingHitstunTime(), FPS.NKKIFJJEPOL(1.75m)) && ((Ability)__instance).CheckActivation(newPress);
+            __result = FPS.HPLPMEAOJPM(__instance.entity.RemainingHitstunTime(), FPS.NKKIFJJEPOL(1.75m)) && AccessTools.MethodDelegate<Func<bool, bool>>(AccessTools.Method(typeof(Ability), "CheckActivation"), __instance, false, null)(newPress);
             return false;
         }
     }
@@ -83,7 +83,7 @@ namespace priberel
         [HarmonyPrefix]
         public static bool SetEntityValues_Prefix(BallEntity __instance)
         {
-            ((HitableEntity)__instance).SetEntityValues();
+            AccessTools.MethodDelegate<Action>(AccessTools.Method(typeof(HitableEntity), "SetEntityValues"), __instance, false, null)();
             FPS pixel60Size = World.FPIXEL60_SIZE;
             FPS frameTime = FPS.FCGOICMIBEA(FPS.GNIKMEGGCEP, FPS.NKKIFJJEPOL(60.0m));
             __instance.deadDuration = FPS.NKKIFJJEPOL(1.5m);

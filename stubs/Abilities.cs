@@ -169,6 +169,7 @@ namespace Abilities
             Init("shadow", abilityEntity, InputAction.SWING, AbilityGroundType.BOTH, InputAction.NONE, false, PlayerState.ATTACKING);
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool CheckActivation(bool newPress = true) => base.CheckActivation(newPress);
 
         /// <summary>
@@ -182,11 +183,13 @@ namespace Abilities
 
     public class PongAbility : Ability
     {
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool CheckActivation(bool newPress = true) => base.CheckActivation(newPress);
     }
 
     public class GetUpGrabAbility : Ability
     {
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void SetAbilityState(string state)
         {
             base.SetAbilityState(state);

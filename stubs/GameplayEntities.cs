@@ -534,11 +534,6 @@ namespace GameplayEntities
         {
         }
 
-        public override void SetEntityBoxes()
-        {
-            SetFrontHitboxesAndParryBoxes(new IVE(124, pxHeight), new IVE(57, 0));
-        }
-
         /// <summary>
         /// The plain front boxes: swing and smash of the swing's size and offset, and the parry box.
         /// </summary>
@@ -563,6 +558,15 @@ namespace GameplayEntities
             character = Character.BAG;
         }
 
+        /// <summary>
+        /// The game's own boxes, here the plain front boxes; this plug-in may replace them.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void SetEntityBoxes()
+        {
+            SetFrontHitboxesAndParryBoxes(new IVE(124, pxHeight), new IVE(57, 0));
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void SetFrontHitboxesAndParryBoxes(IVE sizeSwing, IVE offsetSwing)
         {
@@ -583,6 +587,15 @@ namespace GameplayEntities
         public GrafPlayer()
         {
             character = Character.GRAF;
+        }
+
+        /// <summary>
+        /// The game's own boxes, here the plain front boxes; this plug-in may replace them.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void SetEntityBoxes()
+        {
+            SetFrontHitboxesAndParryBoxes(new IVE(124, pxHeight), new IVE(57, 0));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using HarmonyLib;
 using priberel;
 using Xunit;
 
@@ -25,6 +26,23 @@ namespace priberel.Tests
         {
             _ = plugin.Value;
             return new World();
+        }
+
+        /// <summary>
+        /// Applies a patch class that Awake does not list for one run only, under an owner of its own.
+        /// </summary>
+        public static void WithPatch(string patchClass, Action run)
+        {
+            Harmony harmony = new Harmony("priberel.tests." + patchClass);
+            harmony.PatchAll(typeof(Plugin).Assembly.GetType("priberel." + patchClass));
+            try
+            {
+                run();
+            }
+            finally
+            {
+                harmony.UnpatchAll(harmony.Id);
+            }
         }
 
         public static IBGCBLLKIHA PixelsPerFrame(int x, int y) => IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(x, y), World.FPIXEL60_SIZE);

@@ -201,6 +201,45 @@ namespace priberel.Tests
             Assert.Equal(4, bag.abilityData.specialAmount);
         }
 
+        [Theory]
+        [InlineData("PongCheckActivationPatch")]
+        [InlineData("BagCheckActivationPatch")]
+        public void UnlistedActivation_NeedsHitstunUnderTheThresholdAndANewPress(string patch)
+        {
+            Game.WithPatch(patch, () =>
+            {
+                BagPlayer bag = Game.NewWorld().AddEntity(new BagPlayer());
+                Ability ability = patch.StartsWith("Pong") ? new PongAbility { entity = bag } : bag.abilities.OfType<ShadowAbility>().Single();
+
+                bag.StartHitstun(FPS.NKKIFJJEPOL(1.7m), HitstunState.HITSTUN);
+                Assert.True(ability.CheckActivation(true));
+                Assert.False(ability.CheckActivation(false));
+                bag.StartHitstun(FPS.NKKIFJJEPOL(1.75m), HitstunState.HITSTUN);
+                Assert.False(ability.CheckActivation(true));
+            });
+        }
+
+        [Fact]
+        public void UnlistedGetUpGrab_KeepsBallHitsOffFromStartupThroughTheBlaze()
+        {
+            Game.WithPatch("GETUPSetAbilityStatePatch", () =>
+            {
+                KidPlayer kid = Game.NewWorld().AddEntity(new KidPlayer());
+                Ability getUpGrab = new GetUpGrabAbility { entity = kid };
+
+                getUpGrab.SetAbilityState("GET_UP_GRAB_PRE");
+                Assert.False(kid.abilityData.canBeHitByBall);
+                Assert.Equal("GET_UP_GRAB_PRE", kid.playerData.abilityState);
+                getUpGrab.SetAbilityState("GET_UP_GRAB_DURING");
+                Assert.False(kid.abilityData.canBeHitByBall);
+                Assert.True(kid.abilityData.inGetUpBlaze);
+                getUpGrab.SetAbilityState("GET_UP_GRAB_OUT");
+                Assert.True(kid.abilityData.canBeHitByBall);
+                Assert.False(kid.abilityData.inGetUpBlaze);
+                Assert.Equal("GET_UP_GRAB_OUT", kid.playerData.abilityState);
+            });
+        }
+
         [Fact]
         public void Sweep_BallStepsByPixelsAndStopsAtTheStageEdge()
         {

@@ -97,6 +97,32 @@ namespace priberel.Tests
             Assert.Equal(grabs, hitbox.grabs && hitbox.cantBeParried);
         }
 
+        [Theory]
+        [InlineData("BagPlayerSetEntityBoxesPatch", typeof(BagPlayer), "BUNT_HITBOX2", 80, 77)]
+        [InlineData("GrafPlayerSetEntityBoxesPatch", typeof(GrafPlayer), "GRAFFITI_HITBOX", 150, 78)]
+        public void UnlistedCharacterBoxes_AreBuiltOnce(string patch, Type character, string box, double width, double height)
+        {
+            Game.WithPatch(patch, () =>
+            {
+                PlayerEntity player = Game.NewWorld().AddEntity((PlayerEntity)Activator.CreateInstance(character));
+
+                Assert.Equal(Game.Pixels((decimal)width, (decimal)height), player.hitboxes[box].size);
+                Assert.Single(player.boxes, added => added.boxType == BoxType.MOVE);
+            });
+        }
+
+        [Fact]
+        public void UnlistedBallValues_AreTheBallsSpeedsAndDurations()
+        {
+            Game.WithPatch("BALLSetEntityValuesPatch", () =>
+            {
+                BallEntity ball = Game.NewWorld().AddEntity(new BallEntity());
+
+                Assert.Equal(Number(1.5m), ball.deadDuration);
+                Assert.Equal(FPS.AJOCFFLIIIH(Number(34), World.FPIXEL60_SIZE), ball.pongBallSpeed);
+            });
+        }
+
         [Fact]
         public void BallVisuals_AreTheSpriteTrailAndModel()
         {
