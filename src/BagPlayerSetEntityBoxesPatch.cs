@@ -27,27 +27,27 @@ namespace priberel
 			__instance.CreateHurtbox("CROUCH_HURTBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(80, 64), fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.DABJBJIFJNL(), HHBCPNCDNDH.NKKIFJJEPOL(37)), fpixel_size));
 			// The swing size spans 110 wide by full height, and the swing offset is 55 forward.
 			// Both are passed in raw pixels; the callee scales them.
-			IBGCBLLKIHA ibgcbllkiha = new IBGCBLLKIHA(110, __instance.pxHeight);
-			IBGCBLLKIHA ibgcbllkiha2 = new IBGCBLLKIHA(55, 0);
-			IBGCBLLKIHA ibgcbllkiha3 = new IBGCBLLKIHA(110, 85);
+			IBGCBLLKIHA swingSize = new IBGCBLLKIHA(110, __instance.pxHeight);
+			IBGCBLLKIHA swingOffset = new IBGCBLLKIHA(55, 0);
+			IBGCBLLKIHA smashTopSize = new IBGCBLLKIHA(110, 85);
 			// The overhead smash offset height is 113.5 pixels.
-			IBGCBLLKIHA ibgcbllkiha4 = new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(0), HHBCPNCDNDH.NKKIFJJEPOL(new decimal(1135, 0, 0, false, 1)));
+			IBGCBLLKIHA smashTopOffset = new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(0), HHBCPNCDNDH.NKKIFJJEPOL(113.5m));
 			// This must run before the bunt boxes below that reuse the same swing vectors.
-			__instance.SetFrontHitboxesAndParryBoxes(ibgcbllkiha, ibgcbllkiha2);
-			__instance.CreateHitbox("SMASH_TOP_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(ibgcbllkiha3, fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(ibgcbllkiha4, fpixel_size), "SMASH_OVERHEAD_HIT", true, default(HHBCPNCDNDH), string.Empty);
+			__instance.SetFrontHitboxesAndParryBoxes(swingSize, swingOffset);
+			__instance.CreateHitbox("SMASH_TOP_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(smashTopSize, fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(smashTopOffset, fpixel_size), "SMASH_OVERHEAD_HIT", true, default(HHBCPNCDNDH), string.Empty);
 			// The down-air width is the smash-top width scaled, then multiplied by 1.1, so 110
 			// gives 121 pixels' worth.
-			__instance.CreateHitbox("DOWN_AIR_HITBOX", new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(ibgcbllkiha3.GCPKPHMKLBN, fpixel_size), HHBCPNCDNDH.NKKIFJJEPOL(new decimal(11, 0, 0, false, 1))), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(170), fpixel_size)), new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(0), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(-95), fpixel_size)), "DOWN_AIR_HIT", false, default(HHBCPNCDNDH), string.Empty);
+			__instance.CreateHitbox("DOWN_AIR_HITBOX", new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(smashTopSize.GCPKPHMKLBN, fpixel_size), HHBCPNCDNDH.NKKIFJJEPOL(1.1m)), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(170), fpixel_size)), new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(0), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(-95), fpixel_size)), "DOWN_AIR_HIT", false, default(HHBCPNCDNDH), string.Empty);
 			// The bunt box is 0.75 of pxHeight tall. Its vertical offset combines the swing offset
 			// height (0) with 0.125 of pxHeight, so both change with the character's height.
-			PlayerHitbox playerHitbox = __instance.CreateHitbox("BUNT_HITBOX", new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(ibgcbllkiha.GCPKPHMKLBN, fpixel_size), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(ibgcbllkiha.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(new decimal(75, 0, 0, false, 2))), fpixel_size)), new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(ibgcbllkiha2.GCPKPHMKLBN, fpixel_size), HHBCPNCDNDH.FCKBPDNEAOG(ibgcbllkiha2.CGJJEHPPOAN, HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(ibgcbllkiha.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(new decimal(125, 0, 0, false, 3))), fpixel_size))), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(new decimal(8, 0, 0, false, 2)), string.Empty);
+			PlayerHitbox playerHitbox = __instance.CreateHitbox("BUNT_HITBOX", new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(swingSize.GCPKPHMKLBN, fpixel_size), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(swingSize.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(0.75m)), fpixel_size)), new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(swingOffset.GCPKPHMKLBN, fpixel_size), HHBCPNCDNDH.FCKBPDNEAOG(swingOffset.CGJJEHPPOAN, HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(swingSize.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(0.125m)), fpixel_size))), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(0.08m), string.Empty);
 			playerHitbox.bunts = true;
 			// The second bunt box height is built from 40 and 0.25 of pxHeight. Its offset
 			// combines 0.5 of pxHeight, 20 and 0.125 of pxHeight.
-			playerHitbox = __instance.CreateHitbox("BUNT_HITBOX2", new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(80), fpixel_size), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.GAFCIOAEGKD(HHBCPNCDNDH.NKKIFJJEPOL(40), HHBCPNCDNDH.AJOCFFLIIIH(ibgcbllkiha.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(new decimal(25, 0, 0, false, 2)))), fpixel_size)), new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(70), fpixel_size), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.FCKBPDNEAOG(HHBCPNCDNDH.GAFCIOAEGKD(HHBCPNCDNDH.AJOCFFLIIIH(ibgcbllkiha.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(new decimal(5, 0, 0, false, 1))), HHBCPNCDNDH.NKKIFJJEPOL(20)), HHBCPNCDNDH.AJOCFFLIIIH(ibgcbllkiha.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(new decimal(125, 0, 0, false, 3)))), fpixel_size)), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(new decimal(8, 0, 0, false, 2)), string.Empty);
+			playerHitbox = __instance.CreateHitbox("BUNT_HITBOX2", new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(80), fpixel_size), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.GAFCIOAEGKD(HHBCPNCDNDH.NKKIFJJEPOL(40), HHBCPNCDNDH.AJOCFFLIIIH(swingSize.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(0.25m))), fpixel_size)), new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(70), fpixel_size), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.FCKBPDNEAOG(HHBCPNCDNDH.GAFCIOAEGKD(HHBCPNCDNDH.AJOCFFLIIIH(swingSize.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(0.5m)), HHBCPNCDNDH.NKKIFJJEPOL(20)), HHBCPNCDNDH.AJOCFFLIIIH(swingSize.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(0.125m))), fpixel_size)), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(0.08m), string.Empty);
 			playerHitbox.bunts = true;
-			__instance.CreateHitbox("TAUNT_ACTION_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(55, 40), fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(60, -55), fpixel_size), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(new decimal(8, 0, 0, false, 2)), string.Empty).bunts = true;
-			__instance.CreateHurtbox("LIE_HURTBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(ibgcbllkiha.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(45)), fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.DABJBJIFJNL(), HHBCPNCDNDH.NKKIFJJEPOL(40)), fpixel_size));
+			__instance.CreateHitbox("TAUNT_ACTION_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(55, 40), fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(60, -55), fpixel_size), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(0.08m), string.Empty).bunts = true;
+			__instance.CreateHurtbox("LIE_HURTBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(swingSize.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(45)), fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.DABJBJIFJNL(), HHBCPNCDNDH.NKKIFJJEPOL(40)), fpixel_size));
 			// The base SetEntityBoxes, not this patched override, is called after all boxes are
 			// added. The boxes above are in place before it runs.
 			AccessTools.MethodDelegate<Action>(AccessTools.Method(typeof(PlayerEntity), "SetEntityBoxes"), __instance, false, null)();

@@ -27,10 +27,10 @@ namespace priberel
 
 			// The swing spans 170 wide by full height with an 87 forward offset, which is passed
 			// unscaled to the front-box setup.
-			IBGCBLLKIHA ibgcbllkiha = new IBGCBLLKIHA(170, __instance.pxHeight);
+			IBGCBLLKIHA swingSize = new IBGCBLLKIHA(170, __instance.pxHeight);
 
-			IBGCBLLKIHA ibgcbllkiha2 = new IBGCBLLKIHA(87, 0);
-			__instance.SetFrontHitboxesAndParryBoxes(ibgcbllkiha, ibgcbllkiha2);
+			IBGCBLLKIHA swingOffset = new IBGCBLLKIHA(87, 0);
+			__instance.SetFrontHitboxesAndParryBoxes(swingSize, swingOffset);
 			__instance.CreateHitbox("SMASH_TOP_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(120, 120), fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(10, 145), fpixel_size), "SMASH_OVERHEAD_HIT", true, default(HHBCPNCDNDH), string.Empty);
 
 
@@ -38,11 +38,11 @@ namespace priberel
 
 
 			// The bunt box width and offset reuse the swing's horizontal values, 170 and 87.
-			PlayerHitbox playerHitbox = __instance.CreateHitbox("BUNT_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(ibgcbllkiha.GCPKPHMKLBN, HHBCPNCDNDH.NKKIFJJEPOL(128)), fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(ibgcbllkiha2.GCPKPHMKLBN, HHBCPNCDNDH.NKKIFJJEPOL(-21)), fpixel_size), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(new decimal(8, 0, 0, false, 2)), string.Empty);
+			PlayerHitbox playerHitbox = __instance.CreateHitbox("BUNT_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(swingSize.GCPKPHMKLBN, HHBCPNCDNDH.NKKIFJJEPOL(128)), fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(swingOffset.GCPKPHMKLBN, HHBCPNCDNDH.NKKIFJJEPOL(-21)), fpixel_size), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(0.08m), string.Empty);
 			playerHitbox.bunts = true;
-			playerHitbox = __instance.CreateHitbox("BUNT_HITBOX2", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(122, 82), fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(111, 84), fpixel_size), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(new decimal(8, 0, 0, false, 2)), string.Empty);
+			playerHitbox = __instance.CreateHitbox("BUNT_HITBOX2", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(122, 82), fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(111, 84), fpixel_size), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(0.08m), string.Empty);
 			playerHitbox.bunts = true;
-			__instance.CreateHitbox("TAUNT_ACTION_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(40, 40), fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(5, -25), fpixel_size), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(new decimal(8, 0, 0, false, 2)), string.Empty).bunts = true;
+			__instance.CreateHitbox("TAUNT_ACTION_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(40, 40), fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(5, -25), fpixel_size), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(0.08m), string.Empty).bunts = true;
 
 			// The sound-blast box is 300 by 110 and sits 120 ahead and 40 down. Its duration
 			// argument comes from framesDuration60fps(23).
@@ -50,7 +50,7 @@ namespace priberel
 			// This sets the stun state of the sound-blast hitbox to ordinary hitstun.
 			playerHitbox.stunState = HitstunState.HITSTUN;
 
-			__instance.CreateHurtbox("LIE_HURTBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(ibgcbllkiha.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(45)), fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.DABJBJIFJNL(), HHBCPNCDNDH.NKKIFJJEPOL(40)), fpixel_size));
+			__instance.CreateHurtbox("LIE_HURTBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(swingSize.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(45)), fpixel_size), IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.DABJBJIFJNL(), HHBCPNCDNDH.NKKIFJJEPOL(40)), fpixel_size));
 
 			// Returning false skips the original layout; SetEntityBoxes is not called here.
 			return false;
