@@ -28,13 +28,13 @@ namespace priberel
             // normalPush is reused for LIE_HURTBOX, so changing them moves both.
             IBGCBLLKIHA normalPush = new IBGCBLLKIHA(124, __instance.pxHeight);
             IBGCBLLKIHA normalOffset = new IBGCBLLKIHA(57, 0);
-            IBGCBLLKIHA point1 = new IBGCBLLKIHA(110, 70);
-            IBGCBLLKIHA point2 = new IBGCBLLKIHA(0, 111);
+            IBGCBLLKIHA smashTopSize = new IBGCBLLKIHA(110, 70);
+            IBGCBLLKIHA smashTopOffset = new IBGCBLLKIHA(0, 111);
             __instance.SetFrontHitboxesAndParryBoxes(normalPush, normalOffset);
-            __instance.CreateHitbox("SMASH_TOP_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(point1, pixelSize), IBGCBLLKIHA.AJOCFFLIIIH(point2, pixelSize), "SMASH_OVERHEAD_HIT", true, default(HHBCPNCDNDH), string.Empty);
-            // Down-air box width is derived from point1.GCPKPHMKLBN and 1.1, so editing point1 for
-            // the smash box also resizes this box.
-            __instance.CreateHitbox("DOWN_AIR_HITBOX", new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(point1.GCPKPHMKLBN, pixelSize), HHBCPNCDNDH.NKKIFJJEPOL(1.1m)), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(170), pixelSize)), new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(0), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(-95), pixelSize)), "DOWN_AIR_HIT", false, default(HHBCPNCDNDH), string.Empty);
+            __instance.CreateHitbox("SMASH_TOP_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(smashTopSize, pixelSize), IBGCBLLKIHA.AJOCFFLIIIH(smashTopOffset, pixelSize), "SMASH_OVERHEAD_HIT", true, default(HHBCPNCDNDH), string.Empty);
+            // Down-air box width is derived from smashTopSize.GCPKPHMKLBN and 1.1, so editing
+            // smashTopSize for the smash box also resizes this box.
+            __instance.CreateHitbox("DOWN_AIR_HITBOX", new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(smashTopSize.GCPKPHMKLBN, pixelSize), HHBCPNCDNDH.NKKIFJJEPOL(1.1m)), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(170), pixelSize)), new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(0), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(-95), pixelSize)), "DOWN_AIR_HIT", false, default(HHBCPNCDNDH), string.Empty);
             // Bunt boxes take 0.08 as their sixth argument, unlike the default value used for the
             // smash and down-air boxes.
             PlayerHitbox playerHitbox = __instance.CreateHitbox("BUNT_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(90, 78), pixelSize), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(75, 77), pixelSize), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(0.08m), string.Empty);

@@ -24,11 +24,11 @@ namespace priberel
             __instance.CreateHurtbox("LANDING_HURTBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(80, 90), pixelSize), IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.DABJBJIFJNL(), HHBCPNCDNDH.NKKIFJJEPOL(29)), pixelSize));
             IBGCBLLKIHA normalPush = new IBGCBLLKIHA(124, __instance.pxHeight);
             IBGCBLLKIHA normalOffset = new IBGCBLLKIHA(57, 0);
-            IBGCBLLKIHA point1 = new IBGCBLLKIHA(110, 64);
-            IBGCBLLKIHA point2 = new IBGCBLLKIHA(0, 106);
+            IBGCBLLKIHA smashTopSize = new IBGCBLLKIHA(110, 64);
+            IBGCBLLKIHA smashTopOffset = new IBGCBLLKIHA(0, 106);
             __instance.SetFrontHitboxesAndParryBoxes(normalPush, normalOffset);
-            __instance.CreateHitbox("SMASH_TOP_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(point1, pixelSize), IBGCBLLKIHA.AJOCFFLIIIH(point2, pixelSize), "SMASH_OVERHEAD_HIT", true, default(HHBCPNCDNDH), string.Empty);
-            __instance.CreateHitbox("DOWN_AIR_HITBOX", new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(point1.GCPKPHMKLBN, pixelSize), HHBCPNCDNDH.NKKIFJJEPOL(1.1m)), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(170), pixelSize)), new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(0), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(-95), pixelSize)), "DOWN_AIR_HIT", false, default(HHBCPNCDNDH), string.Empty);
+            __instance.CreateHitbox("SMASH_TOP_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(smashTopSize, pixelSize), IBGCBLLKIHA.AJOCFFLIIIH(smashTopOffset, pixelSize), "SMASH_OVERHEAD_HIT", true, default(HHBCPNCDNDH), string.Empty);
+            __instance.CreateHitbox("DOWN_AIR_HITBOX", new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(smashTopSize.GCPKPHMKLBN, pixelSize), HHBCPNCDNDH.NKKIFJJEPOL(1.1m)), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(170), pixelSize)), new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(0), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(-95), pixelSize)), "DOWN_AIR_HIT", false, default(HHBCPNCDNDH), string.Empty);
             // BUNT_HITBOX is built from normalPush and normalOffset rather than fixed numbers. Its
             // second value takes normalPush.CGJJEHPPOAN with 0.075. Its offset combines
             // normalOffset.CGJJEHPPOAN with normalPush.CGJJEHPPOAN and 0.125, so editing those two

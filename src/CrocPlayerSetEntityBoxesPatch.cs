@@ -27,13 +27,13 @@ namespace priberel
             __instance.CreateHitbox("WALL_SWING", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(130, 158), pixelSize), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(55, 11), pixelSize), "CROC_CLIMB_SWING_HIT", false, default(HHBCPNCDNDH), string.Empty);
             IBGCBLLKIHA normalPush = new IBGCBLLKIHA(124, __instance.pxHeight);
             IBGCBLLKIHA normalOffset = new IBGCBLLKIHA(57, 0);
-            IBGCBLLKIHA point1 = new IBGCBLLKIHA(110, 72);
-            IBGCBLLKIHA point2 = new IBGCBLLKIHA(0, 104);
+            IBGCBLLKIHA smashTopSize = new IBGCBLLKIHA(110, 72);
+            IBGCBLLKIHA smashTopOffset = new IBGCBLLKIHA(0, 104);
             __instance.SetFrontHitboxesAndParryBoxes(normalPush, normalOffset);
-            __instance.CreateHitbox("SMASH_TOP_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(point1, pixelSize), IBGCBLLKIHA.AJOCFFLIIIH(point2, pixelSize), "SMASH_OVERHEAD_HIT", true, default(HHBCPNCDNDH), string.Empty);
-            // Down-air width follows point1.GCPKPHMKLBN with 1.1, tying it to the smash box's
-            // point1.
-            __instance.CreateHitbox("DOWN_AIR_HITBOX", new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(point1.GCPKPHMKLBN, pixelSize), HHBCPNCDNDH.NKKIFJJEPOL(1.1m)), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(170), pixelSize)), new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(0), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(-95), pixelSize)), "DOWN_AIR_HIT", false, default(HHBCPNCDNDH), string.Empty);
+            __instance.CreateHitbox("SMASH_TOP_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(smashTopSize, pixelSize), IBGCBLLKIHA.AJOCFFLIIIH(smashTopOffset, pixelSize), "SMASH_OVERHEAD_HIT", true, default(HHBCPNCDNDH), string.Empty);
+            // Down-air width follows smashTopSize.GCPKPHMKLBN with 1.1, tying it to the smash box's
+            // size.
+            __instance.CreateHitbox("DOWN_AIR_HITBOX", new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(smashTopSize.GCPKPHMKLBN, pixelSize), HHBCPNCDNDH.NKKIFJJEPOL(1.1m)), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(170), pixelSize)), new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(0), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(-95), pixelSize)), "DOWN_AIR_HIT", false, default(HHBCPNCDNDH), string.Empty);
             // The second value of BUNT_HITBOX uses 79.5, which needs the decimal NKKIFJJEPOL
             // overload.
             PlayerHitbox playerHitbox = __instance.CreateHitbox("BUNT_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(79, 74), pixelSize)

@@ -26,13 +26,13 @@ namespace priberel
             // the others. Both feed the front hitboxes, BUNT_HITBOX and LIE_HURTBOX.
             IBGCBLLKIHA normalPush = new IBGCBLLKIHA(130, __instance.pxHeight);
             IBGCBLLKIHA normalOffset = new IBGCBLLKIHA(55, 0);
-            IBGCBLLKIHA point1 = new IBGCBLLKIHA(110, 90);
-            IBGCBLLKIHA point2 = new IBGCBLLKIHA(0, 127);
+            IBGCBLLKIHA smashTopSize = new IBGCBLLKIHA(110, 90);
+            IBGCBLLKIHA smashTopOffset = new IBGCBLLKIHA(0, 127);
             __instance.SetFrontHitboxesAndParryBoxes(normalPush, normalOffset);
-            __instance.CreateHitbox("SMASH_TOP_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(point1, pixelSize), IBGCBLLKIHA.AJOCFFLIIIH(point2, pixelSize), "SMASH_OVERHEAD_HIT", true, default(HHBCPNCDNDH), string.Empty);
-            // Down-air width is taken from point1.GCPKPHMKLBN with 1.1. With point1 at (110, 90),
-            // changing its first value resizes this box too.
-            __instance.CreateHitbox("DOWN_AIR_HITBOX", new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(point1.GCPKPHMKLBN, pixelSize), HHBCPNCDNDH.NKKIFJJEPOL(1.1m)), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(170), pixelSize)), new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(0), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(-95), pixelSize)), "DOWN_AIR_HIT", false, default(HHBCPNCDNDH), string.Empty);
+            __instance.CreateHitbox("SMASH_TOP_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(smashTopSize, pixelSize), IBGCBLLKIHA.AJOCFFLIIIH(smashTopOffset, pixelSize), "SMASH_OVERHEAD_HIT", true, default(HHBCPNCDNDH), string.Empty);
+            // Down-air width is taken from smashTopSize.GCPKPHMKLBN with 1.1. With smashTopSize at
+            // (110, 90), changing its first value resizes this box too.
+            __instance.CreateHitbox("DOWN_AIR_HITBOX", new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(smashTopSize.GCPKPHMKLBN, pixelSize), HHBCPNCDNDH.NKKIFJJEPOL(1.1m)), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(170), pixelSize)), new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(0), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(-95), pixelSize)), "DOWN_AIR_HIT", false, default(HHBCPNCDNDH), string.Empty);
             // BUNT_HITBOX is derived from normalPush and normalOffset, using factors 0.075 and
             // 0.125 on normalPush.CGJJEHPPOAN.
             PlayerHitbox playerHitbox = __instance.CreateHitbox("BUNT_HITBOX", new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(normalPush.GCPKPHMKLBN, pixelSize), HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(normalPush.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(0.075m)), pixelSize)), new IBGCBLLKIHA(HHBCPNCDNDH.AJOCFFLIIIH(normalOffset.GCPKPHMKLBN, pixelSize), HHBCPNCDNDH.FCKBPDNEAOG(normalOffset.CGJJEHPPOAN, HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(normalPush.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(0.125m)), pixelSize))), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(0.08m), string.Empty);
