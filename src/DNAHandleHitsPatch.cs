@@ -38,7 +38,7 @@ namespace priberel
             {
                 if (!(((AttackingData)((Ability)__instance).data).trackedHitEntityID[i] == World.NO_ENTITY_ID))
                 {
-                    HitableEntity hitableEntity = (HitableEntity)(object)World.instance.GetEntity(((AttackingData)((Ability)__instance).data).trackedHitEntityID[i]);
+                    HitableEntity hitableEntity = (HitableEntity)World.instance.GetEntity(((AttackingData)((Ability)__instance).data).trackedHitEntityID[i]);
                     if (hitableEntity != null)
                     {
                         ((CollidableEntity)hitableEntity).ClampWithinStage();
@@ -55,13 +55,13 @@ namespace priberel
                             if (((Entity)hitableEntity).IsBall())
                             {
                                 ((Entity)hitableEntity).SetPosition(pos);
-                                ((BallEntity)(object)hitableEntity).ballData.fromSpecial = true;
+                                ((BallEntity)hitableEntity).ballData.fromSpecial = true;
                             }
                             ((AbilityEntity)((Ability)__instance).entity).Hit(hitableEntity, true, __instance.shadowHitstunDuration, HitstunState.SHADOW_HIT, true, false);
                             if (((Entity)hitableEntity).IsBall())
                             {
                                 ((Entity)hitableEntity).SetPosition(pos);
-                                ((BallEntity)(object)hitableEntity).ballData.fromSpecial = true;
+                                ((BallEntity)hitableEntity).ballData.fromSpecial = true;
                             }
                         }
                         // Items are moved and play their knockback animation in addition to the

@@ -17,18 +17,18 @@ namespace priberel
         public static bool HandleHitboxHit_Prefix(HittingEntity __instance, string boxName, HitableEntity hitEntity)
         {
             PlayerHitbox hitbox = ((AttackingEntity)__instance).hitboxes[boxName];
-            bool flag = hitEntity.IsBall();
+            bool isBall = hitEntity.IsBall();
             EntityType entityType = hitEntity.entityType;
-            BallEntity ballEntity = (!flag) ? null : (hitEntity as BallEntity);
+            BallEntity ballEntity = isBall ? hitEntity as BallEntity : null;
             // Shield or a pre-rocket ball deflects the ball, but not when this player was already
             // its last hitter and not for a RANDOM character.
-            if (flag && (((HitableEntity)__instance).MatchPowerupIs(Powerup.SHIELD, PowerupPhase.DURING) || ballEntity.ballData.ballState == BallState.PRE_ROCKET) && hitEntity.GetLastPlayerHitter() != __instance && ((MovableEntity)__instance).character != Character.RANDOM)
+            if (isBall && (((HitableEntity)__instance).MatchPowerupIs(Powerup.SHIELD, PowerupPhase.DURING) || ballEntity.ballData.ballState == BallState.PRE_ROCKET) && hitEntity.GetLastPlayerHitter() != __instance && ((MovableEntity)__instance).character != Character.RANDOM)
             {
                 ((HitableEntity)ballEntity).StartHitstun(__instance.parryHitstunDuration, (ballEntity.ballData.ballState != BallState.PRE_ROCKET) ? HitstunState.SHIELDED_DEFLECTING : HitstunState.SHIELDED_ROCKET_DEFLECTING);
-                ballEntity.DeflectClashPlayer((PlayerEntity)(object)__instance, boxName);
+                ballEntity.DeflectClashPlayer((PlayerEntity)__instance, boxName);
             }
             // Pull the ball into the hitbox before the hit is applied, unless Ghost is active.
-            if (!((HitableEntity)__instance).MatchPowerupIs(Powerup.GHOST, PowerupPhase.DURING) && flag)
+            if (!((HitableEntity)__instance).MatchPowerupIs(Powerup.GHOST, PowerupPhase.DURING) && isBall)
             {
                 IBGCBLLKIHA end = ((Entity)hitEntity).GetPosition();
                 // The limits are the hitbox bounds widened by its extent divided by 20 on each
@@ -56,13 +56,13 @@ namespace priberel
             }
             ((CollidableEntity)hitEntity).ClampWithinVolleyballSide(((HitableData)((AttackingEntity)__instance).attackingData).team);
             // Combos are set before the volleyball check below, which reads volleyballCombos.
-            if (flag)
+            if (isBall)
             {
                 ((AttackingEntity)__instance).SetCombos(ballEntity, hitbox.bunts);
             }
             // More than three touches by one player in volleyball concedes the point to the other
             // team and kills the ball.
-            if (flag && JOMBNFKIHIC.GIGAKBJGFDI.PNJOKAICMNN == GameMode.VOLLEYBALL && ballEntity.ballData.volleyballCombos[((AbilityEntity)__instance).playerIndex] > 3)
+            if (isBall && JOMBNFKIHIC.GIGAKBJGFDI.PNJOKAICMNN == GameMode.VOLLEYBALL && ballEntity.ballData.volleyballCombos[((AbilityEntity)__instance).playerIndex] > 3)
             {
                 NCMFHODLNAJ.GIGAKBJGFDI.NDIODLNFCHC((((HitableData)((AttackingEntity)__instance).attackingData).team != BGHNEHPFHGC.BLUE) ? BGHNEHPFHGC.BLUE : BGHNEHPFHGC.RED, ((AbilityEntity)__instance).playerIndex);
                 ((MovableEntity)__instance).PlaySfx(Sfx.VOLLEYBALL_COMBO_BAD);
@@ -76,15 +76,15 @@ namespace priberel
             hitEntity.HitByTeam(((HitableData)((AttackingEntity)__instance).attackingData).team);
             // The previous last hitter is kept because Multiball hands a powerup back to that
             // player.
-            int num = hitEntity.hitableData.lastHitterIndex;
+            int previousHitterIndex = hitEntity.hitableData.lastHitterIndex;
             hitEntity.hitableData.lastHitterIndex = ((AbilityEntity)__instance).playerIndex;
             // With Multiball the hitter takes the ball to circle around them instead of hitting
             // it, and swaps powerups with the previous hitter.
-            if (flag && ((HitableEntity)__instance).MatchPowerupIs(Powerup.MULTIBALL, PowerupPhase.DURING))
+            if (isBall && ((HitableEntity)__instance).MatchPowerupIs(Powerup.MULTIBALL, PowerupPhase.DURING))
             {
                 ((AttackingData)((AbilityEntity)__instance).abilityData).hitSomething = true;
                 __instance.GiveBall(BallState.CIRCLING_GROUND, ballEntity, false);
-                ((MovableData)((Entity)__instance).playerHandler.GetPlayerEntity(num).playerData).powerup = Powerup.RANDOMIZED;
+                ((MovableData)((Entity)__instance).playerHandler.GetPlayerEntity(previousHitterIndex).playerData).powerup = Powerup.RANDOMIZED;
                 ((MovableData)((AbilityEntity)__instance).abilityData).powerup = Powerup.MULTIBALL;
             }
             else
@@ -119,7 +119,7 @@ namespace priberel
             ((AnimatableEntity)__instance).UpdateAnimatableEntity();
             ((Entity)__instance).UpdateUnityTransform();
             // AI-controlled players are told about the ball hit, if an AI exists for that slot.
-            if (flag && ((AbilityEntity)__instance).player.GDFJKGJCICD())
+            if (isBall && ((AbilityEntity)__instance).player.GDFJKGJCICD())
             {
                 DCKIMOBPGBF ai = AIHandler.instance.GetAI(((AbilityEntity)__instance).playerIndex);
                 if ((object)ai != null)

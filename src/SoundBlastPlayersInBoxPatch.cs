@@ -26,12 +26,11 @@ namespace priberel
 				// The hurtbox null check must come before its bounds are read.
 				if (playerEntity != null && playerEntity != exceptPlayer && playerEntity.OnGround() && playerEntity.playerData.playerState != PlayerState.INTANGIBLE && playerEntity.playerData.canBeHitByBall && !playerEntity.AnythingTracked() && playerEntity.character != Character.NONE && playerEntity.GetCurrentlyActiveHurtbox() != null && box.GJNBHIPKIFH(playerEntity.GetCurrentlyActiveHurtbox().bounds))
 				{
-					HHBCPNCDNDH hhbchpncdndh = HHBCPNCDNDH.NKKIFJJEPOL(1);
 					// The sign of the direction's first component picks the heading, and the
 					// comparison against zero decides which side a zero value falls to.
 					playerEntity.playerData.heading = ((!HHBCPNCDNDH.OAHDEOGKOIM(dir.GCPKPHMKLBN, HHBCPNCDNDH.NKKIFJJEPOL(0))) ? GameplayEntities.Side.LEFT : GameplayEntities.Side.RIGHT);
 					playerEntity.StartHitstun(playerEntity.smallKnockbackDuration, GameplayEntities.HitstunState.HITSTUN);
-					playerEntity.playerData.velocity = IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.AJOCFFLIIIH(dir, speed), hhbchpncdndh);
+					playerEntity.playerData.velocity = IBGCBLLKIHA.AJOCFFLIIIH(dir, speed);
 					// Whether the fighter can be hit by the ball again depends on its hurtbox
 					// after hitstun starts.
 					playerEntity.playerData.canBeHitByBall = (playerEntity.GetCurrentlyActiveHurtbox() != null);
