@@ -14,7 +14,7 @@ namespace priberel
         [HarmonyPrefix]
         public static bool SetEntityValues_Prefix(PlayerEntity __instance)
         {
-            HHBCPNCDNDH pixelSize = World.FPIXEL60_SIZE;
+            HHBCPNCDNDH pixel60Size = World.FPIXEL60_SIZE;
             // parryCalculation is one 60 fps frame length, so parry durations below are frame
             // counts at 60 fps.
             HHBCPNCDNDH parryCalculation = HHBCPNCDNDH.FCGOICMIBEA(HHBCPNCDNDH.GNIKMEGGCEP, HHBCPNCDNDH.NKKIFJJEPOL(60.0m)); // Standard frame size
@@ -26,7 +26,7 @@ namespace priberel
             ((GetHitPlayerEntity)__instance).getHitDuration = ((Entity)__instance).framesDuration60fps(6);
             ((HittingEntity)__instance).parryHitstunDuration = HHBCPNCDNDH.AJOCFFLIIIH(parryCalculation, HHBCPNCDNDH.NKKIFJJEPOL(15));
             ((AbilityEntity)__instance).parryKnockbackDurationStandard = HHBCPNCDNDH.AJOCFFLIIIH(parryCalculation, HHBCPNCDNDH.NKKIFJJEPOL(29));
-            ((HittingEntity)__instance).parryKnockbackSpeed = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(13.0m), pixelSize);
+            ((HittingEntity)__instance).parryKnockbackSpeed = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(13.0m), pixel60Size);
             ((AttackingEntity)__instance).deflectVelocity = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(16.0m), World.FPIXEL_SIZE);
             ((AbilityEntity)__instance).deflectWindUpDuration = HHBCPNCDNDH.AJOCFFLIIIH(parryCalculation, HHBCPNCDNDH.NKKIFJJEPOL(11.0m));
             ((MovableEntity)__instance).slideDeacc = HHBCPNCDNDH.NKKIFJJEPOL(13);
@@ -56,15 +56,15 @@ namespace priberel
             ((AbilityEntity)__instance).expressWindUpDuration = HHBCPNCDNDH.NKKIFJJEPOL(1.0m);
             ((AbilityEntity)__instance).expressCooldownDuration = HHBCPNCDNDH.NKKIFJJEPOL(1.2m);
             ((Entity)__instance).gravityForce = HHBCPNCDNDH.NKKIFJJEPOL(54);
-            ((MovableEntity)__instance).gravityForceUp = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(1.0m), pixelSize), HHBCPNCDNDH.NKKIFJJEPOL(60));
-            ((MovableEntity)__instance).gravityForceApex = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(0.3m), pixelSize), HHBCPNCDNDH.NKKIFJJEPOL(60));
-            ((MovableEntity)__instance).jumpPower = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(22.0m), pixelSize);
-            ((MovableEntity)__instance).groundAcc = ((MovableEntity)__instance).groundDeacc = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(2.0m), pixelSize), HHBCPNCDNDH.NKKIFJJEPOL(60));
-            ((MovableEntity)__instance).airDeacc = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(0.4m), pixelSize), HHBCPNCDNDH.NKKIFJJEPOL(60));
-            ((MovableEntity)__instance).maxMove = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(11.0m), pixelSize);
-            ((MovableEntity)__instance).apexIn = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(4.0m), pixelSize);
-            ((MovableEntity)__instance).apexOut = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.GANELPBAOPN(HHBCPNCDNDH.NKKIFJJEPOL(4.0m)), pixelSize);
-            ((MovableEntity)__instance).gravityForceFastFall = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(24.0m), pixelSize);
+            ((MovableEntity)__instance).gravityForceUp = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(1.0m), pixel60Size), HHBCPNCDNDH.NKKIFJJEPOL(60));
+            ((MovableEntity)__instance).gravityForceApex = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(0.3m), pixel60Size), HHBCPNCDNDH.NKKIFJJEPOL(60));
+            ((MovableEntity)__instance).jumpPower = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(22.0m), pixel60Size);
+            ((MovableEntity)__instance).groundAcc = ((MovableEntity)__instance).groundDeacc = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(2.0m), pixel60Size), HHBCPNCDNDH.NKKIFJJEPOL(60));
+            ((MovableEntity)__instance).airDeacc = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(0.4m), pixel60Size), HHBCPNCDNDH.NKKIFJJEPOL(60));
+            ((MovableEntity)__instance).maxMove = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(11.0m), pixel60Size);
+            ((MovableEntity)__instance).apexIn = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(4.0m), pixel60Size);
+            ((MovableEntity)__instance).apexOut = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.GANELPBAOPN(HHBCPNCDNDH.NKKIFJJEPOL(4.0m)), pixel60Size);
+            ((MovableEntity)__instance).gravityForceFastFall = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(24.0m), pixel60Size);
             ((Entity)__instance).maxGravity = ((MovableEntity)__instance).gravityForceFastFall;
             ((MovableEntity)__instance).knockbackGravity = HHBCPNCDNDH.NKKIFJJEPOL(58m);
             ((MovableEntity)__instance).stunGroundDeacc = HHBCPNCDNDH.NKKIFJJEPOL(31m);

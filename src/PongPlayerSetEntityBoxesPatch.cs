@@ -16,7 +16,7 @@ internal class PongPlayerSetEntityBoxesPatch
 		HHBCPNCDNDH fpixelSize = World.FPIXEL_SIZE;
 		// Only the move box uses pxHeight. NORMAL_HURTBOX and swingSize use a fixed 148, so they
 		// keep their size if pxHeight changes.
-		__instance.moveBox = ((CollidableEntity)__instance).AddBox(new Box(((Entity)__instance).GetPosition(), IBGCBLLKIHA.GCPFGINDGEM(), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(60, ((PlayerEntity)__instance).pxHeight), fpixelSize), (BoxType)0, false));
+		__instance.moveBox = __instance.AddBox(new Box(__instance.GetPosition(), IBGCBLLKIHA.GCPFGINDGEM(), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(60, __instance.pxHeight), fpixelSize), BoxType.MOVE, false));
 		((MovableEntity)__instance).moveBox.active = true;
 		((AttackingEntity)__instance).CreateHurtbox("NORMAL_HURTBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(60, 148), fpixelSize), IBGCBLLKIHA.GCPFGINDGEM());
 		((AttackingEntity)__instance).CreateHurtbox("HALF_CROUCH_HURTBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(60, 110), fpixelSize), IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.GNBPBDKODEA(), HHBCPNCDNDH.NKKIFJJEPOL(-19)), fpixelSize));

@@ -17,7 +17,7 @@ internal class RobotPlayerSetEntityBoxesPatch
 		HHBCPNCDNDH fpixelSize = World.FPIXEL_SIZE;
 		// The move box and NORMAL_HURTBOX take their height from pxHeight. The half-crouch, crouch
 		// and landing heights are fixed numbers and do not follow it.
-		__instance.moveBox = ((CollidableEntity)__instance).AddBox(new Box(((Entity)__instance).GetPosition(), IBGCBLLKIHA.GCPFGINDGEM(), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(60, ((PlayerEntity)__instance).pxHeight), fpixelSize), (BoxType)0, false));
+		__instance.moveBox = __instance.AddBox(new Box(__instance.GetPosition(), IBGCBLLKIHA.GCPFGINDGEM(), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(60, __instance.pxHeight), fpixelSize), BoxType.MOVE, false));
 		((MovableEntity)__instance).moveBox.active = true;
 		((AttackingEntity)__instance).CreateHurtbox("NORMAL_HURTBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(60, ((PlayerEntity)__instance).pxHeight), fpixelSize), IBGCBLLKIHA.GCPFGINDGEM());
 		((AttackingEntity)__instance).CreateHurtbox("HALF_CROUCH_HURTBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(60, 104), fpixelSize), IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.DABJBJIFJNL(), HHBCPNCDNDH.NKKIFJJEPOL(21)), fpixelSize));

@@ -173,11 +173,11 @@ namespace priberel
             __instance.activatedByHand = false;
             // Every eat-ability duration counts in steps of 0.0166667: 6 for wind-up, 7 for spit,
             // 13 for follow-through and 10 for eating.
-            FPS fps = FPS.NKKIFJJEPOL(0.0166667m);
-            __instance.spitWindUpDuration = FPS.AJOCFFLIIIH(fps, FPS.NKKIFJJEPOL(6));
-            __instance.spitDuration = FPS.AJOCFFLIIIH(fps, FPS.NKKIFJJEPOL(7));
-            __instance.spitOutDuration = FPS.AJOCFFLIIIH(fps, FPS.NKKIFJJEPOL(13));
-            __instance.eatDuration = FPS.AJOCFFLIIIH(fps, FPS.NKKIFJJEPOL(10));
+            FPS frameTime = FPS.NKKIFJJEPOL(0.0166667m);
+            __instance.spitWindUpDuration = FPS.AJOCFFLIIIH(frameTime, FPS.NKKIFJJEPOL(6));
+            __instance.spitDuration = FPS.AJOCFFLIIIH(frameTime, FPS.NKKIFJJEPOL(7));
+            __instance.spitOutDuration = FPS.AJOCFFLIIIH(frameTime, FPS.NKKIFJJEPOL(13));
+            __instance.eatDuration = FPS.AJOCFFLIIIH(frameTime, FPS.NKKIFJJEPOL(10));
 
             // eatDuration, spitWindUpDuration, spitDuration and spitOutDuration are read here,
             // when each state is built, so they must be assigned above and not after the AddState
@@ -205,8 +205,7 @@ namespace priberel
                 (global::Abilities.AbilityGroundType)AbilityGroundType.ONLY_AIR));
             state.noAim = true;
 
-            IVE ballSpitOffset = IVE.AJOCFFLIIIH(new IVE(45, 15), World.FPIXEL_SIZE);
-            __instance.ballSpitOffset = ballSpitOffset;
+            __instance.ballSpitOffset = IVE.AJOCFFLIIIH(new IVE(45, 15), World.FPIXEL_SIZE);
 
             return false;
         }
