@@ -31,7 +31,7 @@ namespace priberel
 			__instance.parryBox.parentless = true;
             // The grab box matches the swing area, and 0.2 is passed as the duration-style
             // argument.
-            PlayerHitbox playerHitbox = __instance.CreateHitbox("GRAB_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(sizeSwing, fpixel_SIZE), IBGCBLLKIHA.AJOCFFLIIIH(offsetSwing, fpixel_SIZE), "GRAB_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(new decimal(2, 0, 0, false, 1)), string.Empty);
+            PlayerHitbox playerHitbox = __instance.CreateHitbox("GRAB_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(sizeSwing, fpixel_SIZE), IBGCBLLKIHA.AJOCFFLIIIH(offsetSwing, fpixel_SIZE), "GRAB_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(0.2m), string.Empty);
             playerHitbox.grabs = true;
             // A grab cannot be parried, even though it overlaps the counter-parry area.
             playerHitbox.cantBeParried = true;

@@ -17,13 +17,11 @@ namespace priberel
 		{
 			// The item type is set before any value below is used.
 			__instance.itemType = LLHandlers.ItemType.BALL;
-			// decimal(1000, scale 1) is 100.0; every value in this style uses scale as decimal
-			// places.
-			__instance.maxFlySpeed = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(new decimal(1000, 0, 0, false, 1)), World.FPIXEL60_SIZE);
-			__instance.minFlySpeed = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(new decimal(190, 0, 0, false, 1)), World.FPIXEL60_SIZE);
+			__instance.maxFlySpeed = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(100.0m), World.FPIXEL60_SIZE);
+			__instance.minFlySpeed = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(19.0m), World.FPIXEL60_SIZE);
 			// 1200.0 is scaled by FPIXEL_SIZE, not the FPIXEL60 size used for the speeds.
-			__instance.maxGravity = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(new decimal(12000, 0, 0, false, 1)), World.FPIXEL_SIZE);
-			__instance.buntUpSpeed = HHBCPNCDNDH.NKKIFJJEPOL(new decimal(180, 0, 0, false, 1));
+			__instance.maxGravity = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(1200.0m), World.FPIXEL_SIZE);
+			__instance.buntUpSpeed = HHBCPNCDNDH.NKKIFJJEPOL(18.0m);
 			// A duration of -1 is stored as given; nothing here counts it down.
 			__instance.duration = HHBCPNCDNDH.NKKIFJJEPOL(-1);
 			__instance.gravity = HHBCPNCDNDH.AJOCFFLIIIH(HHBCPNCDNDH.NKKIFJJEPOL(27), World.FPIXEL60_SIZE);

@@ -34,14 +34,14 @@ internal class KidPlayerSetEntityBoxesPatch
 		((AbilityEntity)__instance).CreateHitbox("SMASH_TOP_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(smashTopSize, fpixelSize), IBGCBLLKIHA.AJOCFFLIIIH(smashTopOffset, fpixelSize), "SMASH_OVERHEAD_HIT", true, default(HHBCPNCDNDH), string.Empty);
 		((AbilityEntity)__instance).CreateHitbox("DOWN_AIR_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(121, 170), fpixelSize), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(0, -95), fpixelSize), "DOWN_AIR_HIT", false, default(HHBCPNCDNDH), string.Empty);
 		// 124 and 57 repeat the swingSize and swingOffset values as literals, so they do not
-		// change when those locals are edited. The last decimal is 0.08 (8 with scale 2).
-		PlayerHitbox playerHitbox = ((AbilityEntity)__instance).CreateHitbox("BUNT_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(124, 94), fpixelSize), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(57, -16), fpixelSize), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(new decimal(8, 0, 0, false, 2)), string.Empty);
+		// change when those locals are edited.
+		PlayerHitbox playerHitbox = ((AbilityEntity)__instance).CreateHitbox("BUNT_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(124, 94), fpixelSize), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(57, -16), fpixelSize), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(0.08m), string.Empty);
 		playerHitbox.bunts = true;
-		// The x offset is 74.5 (745 with scale 1). Unlike Pong and Robot, this second bunt box
+		// Unlike Pong and Robot, this second bunt box
 		// sets no stunState.
-		playerHitbox = ((AbilityEntity)__instance).CreateHitbox("BUNT_HITBOX2", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(89, 72), fpixelSize), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(new decimal(745, 0, 0, false, 1)), HHBCPNCDNDH.NKKIFJJEPOL(67)), fpixelSize), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(new decimal(8, 0, 0, false, 2)), string.Empty);
+		playerHitbox = ((AbilityEntity)__instance).CreateHitbox("BUNT_HITBOX2", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(89, 72), fpixelSize), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(74.5m), HHBCPNCDNDH.NKKIFJJEPOL(67)), fpixelSize), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(0.08m), string.Empty);
 		playerHitbox.bunts = true;
-		((AbilityEntity)__instance).CreateHitbox("TAUNT_ACTION_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(30, 50), fpixelSize), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(new decimal(10)), HHBCPNCDNDH.NKKIFJJEPOL(83)), fpixelSize), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(new decimal(8, 0, 0, false, 2)), string.Empty).bunts = true;
+		((AbilityEntity)__instance).CreateHitbox("TAUNT_ACTION_HITBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(30, 50), fpixelSize), IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(HHBCPNCDNDH.NKKIFJJEPOL(10m), HHBCPNCDNDH.NKKIFJJEPOL(83)), fpixelSize), "BUNT_HIT", false, HHBCPNCDNDH.NKKIFJJEPOL(0.08m), string.Empty).bunts = true;
 		((AttackingEntity)__instance).CreateHurtbox("LIE_HURTBOX", IBGCBLLKIHA.AJOCFFLIIIH(new IBGCBLLKIHA(swingSize.CGJJEHPPOAN, HHBCPNCDNDH.NKKIFJJEPOL(45)), fpixelSize), IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.AJOCFFLIIIH(IBGCBLLKIHA.DABJBJIFJNL(), HHBCPNCDNDH.NKKIFJJEPOL(40)), fpixelSize));
 		return false;
 	}
