@@ -15,8 +15,8 @@ namespace priberel
         [HarmonyPrefix]
         public static bool SetEntityAbilities_Prefix(PlayerEntity __instance)
         {
-            ((AbilityEntity)__instance).AddAbility(new DownAirSwingAbility(__instance));
-            ((AbilityEntity)__instance).AddAbility(new TauntAbility(__instance));
+            __instance.AddAbility(new DownAirSwingAbility(__instance));
+            __instance.AddAbility(new TauntAbility(__instance));
             return false;
         }
     }
